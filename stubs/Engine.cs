@@ -47,7 +47,7 @@ namespace UnityEngine
             PlayerPrefs.Forget();
         }
 
-        /// <summary>One frame: scene load, Start, Update, coroutines, moves and overlaps, destroys.</summary>
+        /// <summary>One frame: scene load, Start, Update, coroutines, Start of what they created, moves and overlaps, destroys.</summary>
         public static void Step(float deltaTime)
         {
             frame++;
@@ -62,17 +62,14 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
 
-            foreach (MonoBehaviour b in Behaviours())
-                if (!b.started && IsLive(b.gameObject) && b.enabled)
-                {
-                    b.started = true;
-                    Send(b, "Start");
-                }
+            StartNew();
             foreach (MonoBehaviour b in Behaviours())
                 if (b.started && IsLive(b.gameObject) && b.enabled) Send(b, "Update");
             foreach (var c in coroutines.ToList())
                 if (c.frame != frame && (!IsLive(c.owner.gameObject) || !c.routine.MoveNext())) coroutines.Remove(c);
 
+            // What this frame created starts before its first move or overlap event, as in Unity.
+            StartNew();
             foreach (Rigidbody body in Live().SelectMany(g => g.GetComponents<Rigidbody>()))
                 body.transform.position += body.velocity * deltaTime;
             Collide();
@@ -93,6 +90,16 @@ namespace UnityEngine
                 stopped = true;
             }
             Input.EndFrame();
+        }
+
+        static void StartNew()
+        {
+            foreach (MonoBehaviour b in Behaviours())
+                if (!b.started && IsLive(b.gameObject) && b.enabled)
+                {
+                    b.started = true;
+                    Send(b, "Start");
+                }
         }
 
         internal static void LoadScene(string name) => sceneToLoad = name;
