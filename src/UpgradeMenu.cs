@@ -23,7 +23,8 @@ public class UpgradeMenu : MonoBehaviour, IPointerClickHandler
 
     /// <summary>
     /// The order of the flag checks decides the action. Only an item with isUpgradeMenu set and
-    /// neither range nor income set reloads GunGame. Range and income clicks only write a log line.
+    /// neither range nor income set reloads GunGame. Range adds to the gun's bullet lifetime and
+    /// income to this item's money increase, each raising its saved level.
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
@@ -36,11 +37,13 @@ public class UpgradeMenu : MonoBehaviour, IPointerClickHandler
         if (isRange)
         {
             Debug.Log("Range Upgrade");
+            GameObject.FindGameObjectWithTag("FirePoint").GetComponent<Shoot>().setLifetime(0.5f);
             return;
         }
         if (isIncome)
         {
             Debug.Log("Income Upgrade");
+            GetComponent<AddMoney>().setMoneyIncrease(10);
             return;
         }
         if(isUpgradeMenu){

@@ -332,6 +332,53 @@ public class PlayTests : GameTest
         Assert.Equal(highScore.ToString(), Saved("HighScore"));
     }
 
+    static void OpenUpgradeMenu()
+    {
+        OpenGunGame();
+        Find("Target").GetComponent<AddTarget>().StartTimer();
+        Play("wait 7.1");
+    }
+
+    [Fact]
+    public void RangeAndIncomeRaiseTheSavedLevelsAndTheNextRunUsesThem()
+    {
+        OpenUpgradeMenu();
+        Play("click Range");
+        Assert.Equal((2.5f, 1, "Level 1"), (Manager.GetLifetime(), Manager.GetRangeLevel(), Text("RangeLevel")));
+        Play("click Income");
+        Assert.Equal((1, "Level 1"), (Manager.GetIncomeLevel(), Text("IncomeLevel")));
+        Assert.Equal(("2.5", "1", "1"), (Saved("Lifetime"), Saved("RangeLevel"), Saved("IncomeLevel")));
+
+        Play("click Back", "wait 0.1");
+        Assert.Null(Find("Range"));
+        Assert.Equal(2.5f, (float)Get(Gun, "lifetime"));
+        Play("click", "wait 2.1");
+        ClearTrack();
+        UntilGone(Place("Money", 5, 0.75f, 270));
+        Assert.Equal(10, Manager.GetMoney());
+    }
+
+    [Fact]
+    public void UpgradeMenuFlagsAreCheckedInOrder()
+    {
+        OpenUpgradeMenu();
+        UpgradeMenu back = Find("Back").GetComponent<UpgradeMenu>();
+        back.isRange = true;
+        Play("click Back", "wait 0.1");
+        Assert.Equal(1, Manager.GetRangeLevel());
+        Assert.NotNull(Find("Back"));
+
+        back.isRange = false;
+        back.isUpgradeMenu = false;
+        Play("click Back", "wait 0.1");
+        Assert.NotNull(Find("Back"));
+
+        back.isUpgradeMenu = true;
+        Play("click Back", "wait 0.1");
+        Assert.Null(Find("Back"));
+        Assert.Equal(1, Manager.GetRangeLevel());
+    }
+
     [Fact]
     public void EscapeReloadsGunGameAndKeepsTheGameManager()
     {
