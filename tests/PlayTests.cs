@@ -155,17 +155,24 @@ public class PlayTests : GameTest
         Assert.Equal("Level 0", Gun.lifetimeText.text);
     }
 
+    // Places a pickup in front of the gun and lets it reach the gun; returns the bullets its label counted.
+    static int BulletsCountedBy(string prefab, string label, string prefix)
+    {
+        GameObject pickup = PlaceBeforeRun(prefab, 12);
+        TextMeshProUGUI text = pickup.transform.Find("Canvas/" + label).GetComponent<TextMeshProUGUI>();
+        UntilGone(pickup);
+        int bullets = int.Parse(text.text.Replace(prefix, ""));
+        Assert.InRange(bullets, 1, 3);
+        Play("wait 0.1");
+        return bullets;
+    }
+
     [Fact]
     public void FireRatePickupsComeEvery40AndTheirBulletBonusIsAddedOnTouch()
     {
         OpenGunGame();
         Assert.Equal(new[] { 30f, 70f, 110f, 150f }, Rows("FireRate"));
-        GameObject pickup = PlaceBeforeRun("FireRate", 12);
-        TextMeshProUGUI label = pickup.transform.Find("Canvas/FireRateText").GetComponent<TextMeshProUGUI>();
-        UntilGone(pickup);
-        int bullets = int.Parse(label.text.Replace("<b>Fire Rate</b> + ", ""));
-        Assert.InRange(bullets, 1, 3);
-        Play("wait 0.1");
+        int bullets = BulletsCountedBy("FireRate", "FireRateText", "<b>Fire Rate</b> + ");
         Assert.Equal("Shooting Speed " + Math.Round(2 + 0.05f * bullets, 2), Text("ShootingSpeed"));
     }
 
@@ -173,12 +180,7 @@ public class PlayTests : GameTest
     public void DamagePickupsCountBulletsAndAddTheirBonusOnTouch()
     {
         OpenGunGame();
-        GameObject pickup = PlaceBeforeRun("Damage", 12);
-        TextMeshProUGUI label = pickup.transform.Find("Canvas/BulletDamageText").GetComponent<TextMeshProUGUI>();
-        UntilGone(pickup);
-        int bullets = int.Parse(label.text.Replace("<b>Damage</b> + ", ""));
-        Assert.InRange(bullets, 1, 3);
-        Play("wait 0.1");
+        int bullets = BulletsCountedBy("Damage", "BulletDamageText", "<b>Damage</b> + ");
         Assert.Equal("Damage " + (1 + bullets), Text("BulletDamage"));
     }
 
