@@ -34,6 +34,7 @@ public static class Scenes
         TextMeshProUGUI highScoreText = Label("HighScore", bar, "", Vector3.zero);
         TextMeshProUGUI timerText = Label("Timer", bar, "", Vector3.zero);
         TextMeshProUGUI damageAddedText = Label("DamageAdded", bar, "", Vector3.zero);
+        bar.gameObject.SetActive(false); // the scoreboard shows once the run starts
 
         // The upgrade menu, away from the track; CameraLogic turns it off at start.
         GameObject menu = Make("UpgradeMenu", "Untagged", new Vector3(100, 0, 0));

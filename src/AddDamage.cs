@@ -51,6 +51,7 @@ public class AddDamage : MonoBehaviour
         if (other.gameObject.tag == "Bullet"){
             damageTotalIncrease += damageIncrease;
             updateDamageText();
+            other.gameObject.SetActive(false);
             Destroy(other.gameObject);
         }
     }

@@ -20,7 +20,7 @@ public class AddEnemies : MonoBehaviour
         for(int i = 0; i < maxObjects; i++){
             float z = _spawnZ + spacing;
 
-            if (z >= planeLengthZ - planeLengthZ*0.5f){
+            if (z >= planePosition.z + planeLengthZ - planeLengthZ*0.5f){
                 break;
             }
             float _spawnX = Random.Range(planePosition.x - planeWidthX / 2f + 3, planePosition.x + planeWidthX/2f - 3);

@@ -7,6 +7,7 @@ public class AddFireRate : MonoBehaviour
     private float fireRateTotalIncrease = 0f;
     private float raycastLength = 1f;
     private GameObject FirePoint;
+    private bool given = false;
     // Start is called before the first frame update
     void Start()
     {
@@ -25,9 +26,10 @@ public class AddFireRate : MonoBehaviour
         if (Physics.Raycast(transform.position, rayDirection, out hit, raycastLength))
         {
             // If the object hit has a specific tag, destroy it
-            if (hit.collider.tag == "Gun")
+            if (hit.collider.tag == "Gun" && !given)
             {
                 Shoot shotScript = FirePoint.GetComponent<Shoot>();
+                given = true;
                 shotScript.setFireRate(fireRateTotalIncrease);
                 Destroy(gameObject);
             }
@@ -40,14 +42,16 @@ public class AddFireRate : MonoBehaviour
     }
 
     void OnTriggerEnter(Collider other){
-        if (other.gameObject.tag == "Gun"){
+        if (other.gameObject.tag == "Gun" && !given){
             Shoot shotScript = FirePoint.GetComponent<Shoot>();
+            given = true;
             shotScript.setFireRate(fireRateTotalIncrease);
             Destroy(gameObject);
         }
         if (other.gameObject.tag == "Bullet"){
             fireRateTotalIncrease += fireRateIncrease;
             updateFireRateText();
+            other.gameObject.SetActive(false);
             Destroy(other.gameObject);
         }
     }

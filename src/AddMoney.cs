@@ -6,6 +6,7 @@ public class AddMoney : MonoBehaviour
     private float moneyIncrease = 10f;
     private float raycastLength = 1f;
     private GameObject FirePoint;
+    private bool given = false;
     public GameObject gameManager;
     public TextMeshProUGUI IncomeLevelText;
 
@@ -30,10 +31,11 @@ public class AddMoney : MonoBehaviour
         if (Physics.Raycast(transform.position, rayDirection, out hit, raycastLength))
         {
             // If the object hit has a specific tag, destroy it
-            if (hit.collider.tag == "Gun")
+            if (hit.collider.tag == "Gun" && !given)
             {
                 Debug.Log("Hit Gun");
                 Shoot shotScript = FirePoint.GetComponent<Shoot>();
+                given = true;
                 shotScript.setMoney(moneyIncrease);
                 Destroy(gameObject);
             }
@@ -50,9 +52,10 @@ public class AddMoney : MonoBehaviour
     }
 
     void OnTriggerEnter(Collider other){
-        if (other.gameObject.tag == "Gun"){
+        if (other.gameObject.tag == "Gun" && !given){
             Debug.Log("Trigger");
             Shoot shotScript = FirePoint.GetComponent<Shoot>();
+            given = true;
             shotScript.setMoney(moneyIncrease);
             Destroy(gameObject);
         }

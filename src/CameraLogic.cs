@@ -125,8 +125,8 @@ public class CameraLogic : MonoBehaviour
         {
             finish.GetComponent<WallMove>().StartWall();
         }
-        // Set the scoreboard to be active
-        GameObject.FindGameObjectWithTag("Bar").SetActive(true);
+        // Set the scoreboard to be active; it may start inactive, which a tag search would skip
+        System.Array.Find(FindObjectsOfType<Transform>(true), t => t.tag == "Bar").gameObject.SetActive(true);
         
         // Log that the game has started
         Debug.Log("Game Started!");

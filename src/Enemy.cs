@@ -11,7 +11,7 @@ public class Enemy : MonoBehaviour
     public void TakeDamage(float damage){
         health -= damage;
         Health.text = health.ToString();
-        if(health <= 0){
+        if(health <= 0 && health + damage > 0){
             Die();
         }
     }

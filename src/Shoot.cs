@@ -123,7 +123,7 @@ public class Shoot : MonoBehaviour
     }
 
     public void decreaseFireRate(){
-        fireRate -= 0.05f;
+        fireRate = Mathf.Max(fireRate - 0.05f, 0.05f);
     }
 
     public void setBulletDamage(float newBulletDamage){

@@ -106,14 +106,14 @@ namespace UnityEngine
         internal static void Quit() => quitting = true;
 
         /// <summary>Active, live objects in the scene: what Find, frames and physics see.</summary>
-        internal static IEnumerable<GameObject> Live() => objects.Where(IsLive).ToList();
+        internal static IEnumerable<GameObject> Live(bool includeInactive = false) => objects.Where(g => IsLive(g, includeInactive)).ToList();
 
-        static bool IsLive(GameObject go)
+        static bool IsLive(GameObject go, bool includeInactive = false)
         {
             for (Transform t = go.transform; !(t is null); t = t.parent)
             {
                 GameObject g = t.gameObject;
-                if (g.destroyed || g.dying || g.prefab || !g.activeSelf) return false;
+                if (g.destroyed || g.dying || g.prefab || (!includeInactive && !g.activeSelf)) return false;
             }
             return true;
         }

@@ -32,8 +32,8 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) =>
             Engine.Instantiate(original, position, rotation);
 
-        public static T[] FindObjectsOfType<T>() where T : Object =>
-            Engine.Live().SelectMany(g => g.components.Cast<Object>().Prepend(g)).OfType<T>().ToArray();
+        public static T[] FindObjectsOfType<T>(bool includeInactive = false) where T : Object =>
+            Engine.Live(includeInactive).SelectMany(g => g.components.Cast<Object>().Prepend(g)).OfType<T>().ToArray();
 
         internal Object Clone() => (Object)MemberwiseClone();
     }

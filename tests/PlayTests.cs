@@ -98,6 +98,7 @@ public class PlayTests : GameTest
         Play("wait 1");
         Assert.Equal(100f, Find("EnvLeft").transform.position.z);
         Assert.Empty(GameObject.FindGameObjectsWithTag("Bullet"));
+        Assert.Null(Find("Bar"));
 
         Play("click", "wait 1");
         Assert.Equal(new[] { "", "", "" }, new[] { Text("Title"), Text("Start"), Text("Exit") });
@@ -109,6 +110,7 @@ public class PlayTests : GameTest
         Assert.False(menuCamera.gameObject.activeSelf);
         Assert.True(characterCamera.gameObject.activeSelf);
         Assert.Contains("Game Started!", log.ToString());
+        Assert.NotNull(Find("Bar"));
         string[] movers = { "EnvLeft", "Finish", "Target" };
         float[] before = movers.Select(name => Find(name).transform.position.z).ToArray();
         Play("wait 1");
@@ -184,18 +186,24 @@ public class PlayTests : GameTest
         Assert.Equal("Damage " + (1 + bullets), Text("BulletDamage"));
     }
 
-    [Fact]
-    public void DamagePickupIsGivenOnlyOnceWhenTouchedTwiceInAFrame()
+    [Theory]
+    [InlineData("Damage")]
+    [InlineData("FireRate")]
+    [InlineData("Money")]
+    public void PickupIsGivenOnlyOnceWhenTouchedTwiceInAFrame(string prefab)
     {
+        File.WriteAllText(prefsFile, "IncomeLevel=1\n");
         OpenGunGame();
-        AddDamage pickup = PlaceBeforeRun("Damage", 30).GetComponent<AddDamage>();
+        MonoBehaviour pickup = PlaceBeforeRun(prefab, 30).GetComponents<MonoBehaviour>().First(b => b.GetType().Name.StartsWith("Add"));
         Play("wait 1.5");
-        float bonus = (float)Get(pickup, "damageTotalIncrease");
-        Assert.True(bonus >= 1);
+        Func<float> given = () => Gun.getBulletDamage() + (float)Get(Gun, "fireRate") + Manager.GetMoney();
+        float before = given();
         Collider gun = Find("Gun").GetComponent<Collider>();
         Call(pickup, "OnTriggerEnter", gun);
+        float once = given();
         Call(pickup, "OnTriggerEnter", gun);
-        Assert.Equal(1 + bonus, Gun.getBulletDamage());
+        Assert.True(once > before);
+        Assert.Equal(once, given());
     }
 
     [Fact]
@@ -217,7 +225,11 @@ public class PlayTests : GameTest
     {
         File.WriteAllText(prefsFile, "PlayerDamage=4\n");
         OpenGunGame();
-        Assert.Equal(new[] { 40f, 70f }, Rows("Enemy"));
+        Assert.Equal(new[] { 40f, 70f, 100f, 130f, 160f }, Rows("Enemy"));
+        GameObject plane = Find("Plane");
+        plane.transform.position += new Vector3(0, 0, 1000);
+        Call(plane.GetComponent<AddEnemies>(), "Start");
+        Assert.Equal(new[] { 1040f, 1070f, 1100f, 1130f, 1160f, 1190f }, Rows("Enemy").Where(z => z > 1000));
         GameObject enemy = PlaceBeforeRun("Enemy", 15, 0.155f, 180);
         enemy.GetComponent<EnemyShoot>().enabled = false;
         Assert.Equal("10", enemy.transform.Find("Canvas/Health").GetComponent<TextMeshProUGUI>().text);
@@ -240,6 +252,8 @@ public class PlayTests : GameTest
         int hits = log.ToString().Split('\n').Count(l => l == "Gun");
         Assert.InRange(hits, 1, 3);
         Assert.Equal(2f - 0.05f * hits, (float)Get(Gun, "fireRate"), 3);
+        for (int i = 0; i < 50; i++) Gun.decreaseFireRate();
+        Assert.True((float)Get(Gun, "fireRate") > 0f);
     }
 
     [Fact]
