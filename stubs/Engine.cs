@@ -105,7 +105,7 @@ namespace UnityEngine
         internal static void LoadScene(string name) => sceneToLoad = name;
         internal static void Quit() => quitting = true;
 
-        /// <summary>Active, live objects in the scene: what Find, frames and physics see.</summary>
+        /// <summary>Active, live objects in the scene (inactive ones too if asked): what Find, frames and physics see.</summary>
         internal static IEnumerable<GameObject> Live(bool includeInactive = false) => objects.Where(g => IsLive(g, includeInactive)).ToList();
 
         static bool IsLive(GameObject go, bool includeInactive = false)
