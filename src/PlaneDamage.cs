@@ -15,40 +15,40 @@ public class PlaneDamage : MonoBehaviour
     {
         // this is to spawn the Damage object to add Damage;
 
-        // get the length of the plane
+        // get the size of the plane
         // find the Plane object
-        float Length = GameObject.Find("Plane").GetComponent<Renderer>().bounds.size.x;
-        float Width = GameObject.Find("Plane").GetComponent<Renderer>().bounds.size.z;
+        float planeWidthX = GameObject.Find("Plane").GetComponent<Renderer>().bounds.size.x;
+        float planeLengthZ = GameObject.Find("Plane").GetComponent<Renderer>().bounds.size.z;
 
-        // The cast applies to Width before dividing, so this is integer division; a plane 300 deep
-        // allows at most 10 spawns.
-        int noOfObstacles = (int) Width/30;
+        // The cast applies to planeLengthZ before dividing, so this is integer division; a plane
+        // 300 deep allows at most 10 spawns.
+        int noOfObstacles = (int) planeLengthZ/30;
 
         Vector3 startPos = GameObject.Find("Plane").transform.position;
-        float EndPos = GameObject.Find("Plane").transform.position.z;
+        float middleZ = GameObject.Find("Plane").transform.position.z;
 
         float offset = 2.5f;
 
         float sphereOffset = 1.0f;
 
         // spacing between the spawned objects
-        float damageSpawn = 40.0f;
+        float spacing = 40.0f;
 
         // get the starting position, the orgin
-        float startPoint = EndPos - Width/offset + 10f;
+        float startPoint = middleZ - planeLengthZ/offset + 10f;
 
         // we are trying to spawn the sphere
         for(int i = 0; i < noOfObstacles; i++)
        {
             // condiion to not spawn too far back
-            if(startPoint + damageSpawn * i < EndPos + Width/offset){
+            if(startPoint + spacing * i < middleZ + planeLengthZ/offset){
                  // Take Plane at z 0 with depth 300: startPoint is -110 and the limit 120, so
                  // pickups land at -110, -70, -30, 10, 50 and 90. At 130 the count is cut to 6,
                  // which ends the loop. On a plane 100 wide, random x falls within ±40.
                  Vector3 spawnPosition = new Vector3(
-                        Random.Range(-Length/offset, Length/offset),
+                        Random.Range(-planeWidthX/offset, planeWidthX/offset),
                         sphereOffset,
-                        startPoint + damageSpawn * i
+                        startPoint + spacing * i
                     );
                     Instantiate(DamageToSpawn, spawnPosition, Quaternion.identity);
              } else{

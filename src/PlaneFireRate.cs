@@ -13,37 +13,37 @@ public class PlaneFireRate : MonoBehaviour
     void Start()
     {
         // this is to spawn the FireRate object to add FireRate;
-        float Length = GameObject.Find("Plane").GetComponent<Renderer>().bounds.size.x;
-        float Width = GameObject.Find("Plane").GetComponent<Renderer>().bounds.size.z;
+        float planeWidthX = GameObject.Find("Plane").GetComponent<Renderer>().bounds.size.x;
+        float planeLengthZ = GameObject.Find("Plane").GetComponent<Renderer>().bounds.size.z;
 
-        // Width is cast to int before the integer division, so a depth of 250 gives 8 possible
-        // spawns.
-        int noOfObstacles = (int) Width/30;
+        // planeLengthZ is cast to int before the integer division, so a depth of 250 gives 8
+        // possible spawns.
+        int noOfObstacles = (int) planeLengthZ/30;
 
         Vector3 startPos = GameObject.Find("Plane").transform.position;
-        float EndPos = GameObject.Find("Plane").transform.position.z;
+        float middleZ = GameObject.Find("Plane").transform.position.z;
 
         float offset = 2.5f;
 
         float sphereOffset = 1.0f;
 
         // spacing between the spawned objects
-        float damageSpawn = 40.0f;
+        float spacing = 40.0f;
 
         // get the starting position, the orgin
-        float startPoint = EndPos - Width/offset + 10f;
+        float startPoint = middleZ - planeLengthZ/offset + 10f;
 
         // we are trying to spawn the sphere
         for(int i = 0; i < noOfObstacles; i++)
        {
             // condiion to not spawn too far back
-            if(startPoint + damageSpawn * i < EndPos + Width/offset){
+            if(startPoint + spacing * i < middleZ + planeLengthZ/offset){
                  // With Plane at z 0 and depth 200, startPoint is -70 and the limit 80, so pickups
                  // appear at -70, -30, 10 and 50. The next row at 90 cuts the count to 4.
                  Vector3 spawnPosition = new Vector3(
-                        Random.Range(-Length/offset, Length/offset),
+                        Random.Range(-planeWidthX/offset, planeWidthX/offset),
                         sphereOffset,
-                        startPoint + damageSpawn * i
+                        startPoint + spacing * i
                     );
                     Instantiate(FireRateToSpawn, spawnPosition, Quaternion.identity);
              } else{
