@@ -11,10 +11,8 @@ public class AddBoots : MonoBehaviour
         Renderer renderer = plane.GetComponent<Renderer>();
         float planeWidthX = renderer.bounds.size.x;
         float planeLengthZ = renderer.bounds.size.z;
-        Vector3 planePosition = plane.transform.position;
         int maxObjects = (int)planeLengthZ/4;
 
-        Vector3 finishPosition = GameObject.Find("Plane").transform.position;
         float middleZ = GameObject.Find("Plane").transform.position.z;
         GameObject imageObject = GameObject.FindGameObjectWithTag("FireRate");
         float imageWidthX = imageObject.GetComponent<Renderer>().bounds.size.x*4;

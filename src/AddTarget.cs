@@ -37,8 +37,7 @@ public class AddTarget : MonoBehaviour
             if (timer > 0)
             {
                 
-                double temp = Math.Round(timer, 2);
-                timerText.text = temp.ToString();
+                timerText.text = Math.Round(timer, 2).ToString();
             }
             else
             {
@@ -70,8 +69,7 @@ public class AddTarget : MonoBehaviour
                 }
                 gameManager.GetComponent<GameManager>().SavePlayerData();
                 upgradeMenu.SetActive(true);
-                int temp2 = gameManager.GetComponent<GameManager>().GetRangeLevel();
-                Debug.Log("Range Level: " + temp2.ToString());
+                Debug.Log("Range Level: " + gameManager.GetComponent<GameManager>().GetRangeLevel().ToString());
                 lifetimeText.text = "Level " + gameManager.GetComponent<GameManager>().GetRangeLevel().ToString();
                 IncomeLevelText.text = "Level " + gameManager.GetComponent<GameManager>().GetIncomeLevel().ToString();
                 gameObject.SetActive(false);
@@ -98,8 +96,7 @@ public class AddTarget : MonoBehaviour
             Debug.Log("Shoot: " + shotScript);
             totalDamage += shotScript.getBulletDamage();
             Destroy(other.gameObject);
-            double temp = Math.Round(totalDamage, 2);
-            damageAddedText.text = "Damage = " + temp.ToString();
+            damageAddedText.text = "Damage = " + Math.Round(totalDamage, 2).ToString();
         }
     }
 }

@@ -24,7 +24,6 @@ public class PlaneDamage : MonoBehaviour
         // 300 deep allows at most 10 spawns.
         int noOfObstacles = (int) planeLengthZ/30;
 
-        Vector3 startPos = GameObject.Find("Plane").transform.position;
         float middleZ = GameObject.Find("Plane").transform.position.z;
 
         float offset = 2.5f;

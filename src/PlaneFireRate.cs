@@ -20,7 +20,6 @@ public class PlaneFireRate : MonoBehaviour
         // possible spawns.
         int noOfObstacles = (int) planeLengthZ/30;
 
-        Vector3 startPos = GameObject.Find("Plane").transform.position;
         float middleZ = GameObject.Find("Plane").transform.position.z;
 
         float offset = 2.5f;
