@@ -84,8 +84,7 @@ namespace UnityEngine
 
             if (quitting && !stopped)
             {
-                foreach (MonoBehaviour b in objects.Where(g => !g.dying && !g.transform.root.gameObject.prefab)
-                             .SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
+                foreach (MonoBehaviour b in Live(true).SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
                     Send(b, "OnApplicationQuit");
                 stopped = true;
             }
