@@ -64,7 +64,7 @@ public static class Scenes
 
         GameObject boss = Box(Make("Boss", "Untagged", new Vector3(-1, 1, 170), new Vector3(2, 3, 2)), false);
         boss.transform.rotation = Quaternion.Euler(0, 180, 0);
-        HealthLabel(boss);
+        CanvasLabel(boss, "Health");
         boss.AddComponent<BossEnemy>();
         boss.AddComponent<BossEnemyMove>().enemyCollider = boss.GetComponent<Collider>();
 
@@ -79,7 +79,7 @@ public static class Scenes
         gold.AddComponent<AddMoney>();
         gold.AddComponent<FloorMove>();
         GameObject enemy = Prefab("Enemy", "Enemy", new Vector3(1, 2, 1), false);
-        HealthLabel(enemy);
+        CanvasLabel(enemy, "Health");
         enemy.AddComponent<Enemy>().gold = gold;
         enemy.AddComponent<EnemyMove>().enemyCollider = enemy.GetComponent<Collider>();
         EnemyShoot enemyShoot = enemy.AddComponent<EnemyShoot>();
@@ -168,10 +168,11 @@ public static class Scenes
         return item;
     }
 
-    static void HealthLabel(GameObject owner)
+    // A label at Canvas/NAME under the owner, where the scripts look for it.
+    static void CanvasLabel(GameObject owner, string name)
     {
         GameObject canvas = Make("Canvas", "Untagged", owner.transform.position, Vector3.one, owner.transform);
-        Make("Health", "Untagged", owner.transform.position, Vector3.one, canvas.transform).AddComponent<TextMeshProUGUI>();
+        Make(name, "Untagged", owner.transform.position, Vector3.one, canvas.transform).AddComponent<TextMeshProUGUI>();
     }
 
     static GameObject Prefab(string name, string tag, Vector3 scale, bool trigger)
@@ -195,8 +196,7 @@ public static class Scenes
         GameObject go = Prefab(name, tag, Vector3.one, true);
         go.AddComponent<Renderer>();
         go.AddComponent<WallMove>();
-        GameObject canvas = Make("Canvas", "Untagged", Vector3.zero, Vector3.one, go.transform);
-        Make(textName, "Untagged", Vector3.zero, Vector3.one, canvas.transform).AddComponent<TextMeshProUGUI>();
+        CanvasLabel(go, textName);
         return go;
     }
 }
