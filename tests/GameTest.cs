@@ -42,6 +42,6 @@ public abstract class GameTest : IDisposable
 
     protected static void Frames(int count)
     {
-        for (int i = 0; i < count; i++) Engine.Step(0.02f);
+        for (int i = 0; i < count; i++) Engine.Step(Player.FrameTime);
     }
 }
